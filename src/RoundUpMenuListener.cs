@@ -171,7 +171,7 @@ public class RoundUpMenuListener : MonoBehaviour {
             // offered until the user has rated.
             ControllerScript.lineUpMenuCalled();
 
-            if (GameConstants.totalNumberOfMatchesWon() >= 3 && !ControllerScript.hasUserRatedApp())
+            if (ControllerScript.totalNumberOfMatchesWon() >= 3 && !ControllerScript.hasUserRatedApp())
             {
                 Instantiate(Resources.Load("SubMenus/RateUsDialog"));
             }

@@ -125,13 +125,13 @@ public class SelectEnemyPlayerScript : MonoBehaviour
 
 	void InstantiateEnemy ()
 	{
-		if (GameModeManager.mode == GameModeManager.GameMode.LEAGUE) {
+		if (GameConstants.mode == GameConstants.GameMode.LEAGUE) {
 
 			team2Name.text = ControllerScript.getTeamNameInt (playerNum);
 			team2Flag.spriteName = ControllerScript.getTeamNameInt (playerNum);
 		}
 		
-		if (GameModeManager.mode == GameModeManager.GameMode.QUICK_MATCH || GameModeManager.mode == GameModeManager.GameMode.DAILY_CHALLENGE) {
+		if (GameConstants.mode == GameConstants.GameMode.QUICK_MATCH || GameConstants.mode == GameConstants.GameMode.DAILY_CHALLENGE) {
 			ControllerScript.team2 = playerNum;
 			team2Name.text = ControllerScript.getTeamNameInt (playerNum);
 		}
@@ -363,7 +363,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour
 		
 		int temp = Random.Range (1, 13);
 		
-		if (GameModeManager.mode == GameModeManager.GameMode.MAP) {
+		if (GameConstants.mode == GameConstants.GameMode.MAP) {
 			temp = GameConstants.MapLevelNo % 12;
 			if (temp == 0) {
 				temp = 12;
@@ -378,7 +378,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour
 				}
 			}
 
-		} else if (GameModeManager.mode == GameModeManager.GameMode.DAILY_CHALLENGE) {
+		} else if (GameConstants.mode == GameConstants.GameMode.DAILY_CHALLENGE) {
 			temp=playerNum;
 			if (ControllerScript.team2 <= 10 && ControllerScript.team2 != GameConstants.loadPlayerShirt ()) {
 				temp = ControllerScript.team2;
