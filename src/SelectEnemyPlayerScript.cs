@@ -303,7 +303,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour
 			GameConstants.neededCoins = playerPrice - GameConstants.getCoins ();
 			InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 			InsufficientAmountDialogListener.descriptionText = "InSufficient Coins";
-			AlertDialogManager.enableCloseButton = true;
+			InsufficientAmountDialogListener.enableCloseButton = true;
 			Instantiate (Resources.Load ("SubMenus/InsufficientAmoutDialog"));
 
 		}
