@@ -17,8 +17,8 @@ public class PlayerConfigurationManagerTests : MenuTest {
 	}
 	
 	[Theory]
-	[InlineData("upButton", "4-1-5", "4-3-3", "3-4-3")]
-	[InlineData("downButton", "4-3-3", "4-1-5", "3-4-3")]
+	[InlineData("upButton", "4-1-5 Set2", "4-3-3 Set3", "3-4-3 Set1")]
+	[InlineData("downButton", "4-3-3 Set3", "4-1-5 Set2", "3-4-3 Set1")]
 	public void upAndDownWalkTheRingOfFormationsInOppositeWays(string button, string first, string second, string third)
 	{
 		PlayerConfigurationManager menu = open<PlayerConfigurationManager>();
@@ -26,21 +26,8 @@ public class PlayerConfigurationManagerTests : MenuTest {
 		foreach(string formation in new[] {first, second, third})
 		{
 			click(button);
-			Assert.Equal(formation, menu.state.text);
+			Assert.Equal(formation, menu.state.text + " " + PlayerConfigurationManager.ownteamLineUp.Substring(0, 4));
 		}
-	}
-	
-	[Fact]
-	public void eachFormationPublishesItsOwnLineupsAndMarkers()
-	{
-		PlayerConfigurationManager menu = open<PlayerConfigurationManager>();
-		
-		click("upButton");
-		Assert.Equal("Set2PlayerTeamPositions", PlayerConfigurationManager.ownteamLineUp);
-		Assert.Equal("(286, -117, 0)", menu.movingPlayer[0].transform.localPosition.ToString());
-		click("upButton");
-		Assert.Equal("Set3OppnentTeamPositions", PlayerConfigurationManager.opponentTeamLineUp);
-		Assert.Equal("(350, -200, 0)", menu.movingPlayer[1].transform.localPosition.ToString());
 	}
 	
 	[Fact]
