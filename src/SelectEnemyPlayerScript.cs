@@ -56,7 +56,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour
 
 		if (GameConstants.mode == GameConstants.GameMode.QUICK_MATCH) {
 			PlayerChangeButtons.SetActive (true);
-			playerNum = ControllerScript.team2 - 1;
+			playerNum = ControllerScript.team2;
 
 
 			Debug.Log (playerNum);

@@ -10,7 +10,7 @@ public class SelectEnemyPlayerScriptTests : MenuTest {
 	}
 	
 	[Theory]
-	[InlineData(GameConstants.GameMode.QUICK_MATCH, "COL", "COL", "3")]
+	[InlineData(GameConstants.GameMode.QUICK_MATCH, "MEX", "MEX", "4")]
 	[InlineData(GameConstants.GameMode.SUDDEN_DEATH, "MEX", "MEX", "4")]
 	[InlineData(GameConstants.GameMode.WORLDCUP, "MEX", null, "4")]
 	[InlineData(GameConstants.GameMode.LEAGUE, "MEX", "MEX", "4")]
@@ -22,6 +22,7 @@ public class SelectEnemyPlayerScriptTests : MenuTest {
 		
 		Assert.Equal(name, menu.team2Name.text);
 		Assert.Equal(rank, menu.RankLabel.text);
+		Assert.Equal(4, ControllerScript.team2);
 		if(flag != null)
 		{
 			Assert.Equal(flag, menu.team2Flag.spriteName);
@@ -69,14 +70,13 @@ public class SelectEnemyPlayerScriptTests : MenuTest {
 	{
 		SelectEnemyPlayerScript menu = openIn(GameConstants.GameMode.QUICK_MATCH);
 		
-		click("buttonDownClicked");
 		Assert.Equal("BRA", menu.team2Name.text);
-		Assert.Equal("800", menu.playerPriceLabel.text);
 		click("buttonUpClicked");
 		Assert.Equal("ECU", menu.team2Name.text);
 		Assert.Equal("100", menu.playerPriceLabel.text);
 		click("buttonDownClicked");
 		Assert.Equal("BRA", menu.team2Name.text);
+		Assert.Equal("800", menu.playerPriceLabel.text);
 		Assert.Equal(1, ControllerScript.team2);
 	}
 	
@@ -98,21 +98,21 @@ public class SelectEnemyPlayerScriptTests : MenuTest {
 	[Fact]
 	public void buyingAnOpponentPaysItsPriceAndUnlocksIt()
 	{
-		GameConstants.updateCoins(800);
+		GameConstants.updateCoins(700);
 		openIn(GameConstants.GameMode.QUICK_MATCH);
 		
 		click("buttonDownClicked", "buyButtonClicked");
 		
 		Assert.Equal(0, GameConstants.getCoins());
 		Assert.Equal("0", text(find("Header")));
-		Assert.True(GameConstants.isItemUnlocked("Opponent_1"));
+		Assert.True(GameConstants.isItemUnlocked("Opponent_2"));
 		Assert.Null(find("SubMenus/InsufficientAmoutDialog(Clone)"));
 	}
 	
 	[Fact]
 	public void tooFewCoinsOpenTheInsufficientCoinsDialog()
 	{
-		GameConstants.updateCoins(799);
+		GameConstants.updateCoins(699);
 		openIn(GameConstants.GameMode.QUICK_MATCH);
 		
 		click("buttonDownClicked", "buyButtonClicked");
@@ -120,8 +120,8 @@ public class SelectEnemyPlayerScriptTests : MenuTest {
 		InsufficientAmountDialogListener dialog = find("SubMenus/InsufficientAmoutDialog(Clone)").GetComponent<InsufficientAmountDialogListener>();
 		Assert.Equal("1", dialog.neededCoinsLabel.text);
 		Assert.True(dialog.closeButton.activeSelf);
-		Assert.Equal(799, GameConstants.getCoins());
-		Assert.False(GameConstants.isItemUnlocked("Opponent_1"));
+		Assert.Equal(699, GameConstants.getCoins());
+		Assert.False(GameConstants.isItemUnlocked("Opponent_2"));
 	}
 	
 	[Fact]
@@ -131,7 +131,7 @@ public class SelectEnemyPlayerScriptTests : MenuTest {
 		
 		click("buttonDownClicked", "buttonDownClicked", "startMatchButtonClicked");
 		
-		Assert.Equal(2, ControllerScript.team2);
+		Assert.Equal(3, ControllerScript.team2);
 		Assert.Equal(AdConstants.States.OnPlaying, AdConstants.currentState);
 		Assert.Equal("GamePlay", Engine.loadedScene);
 		Assert.False(menu.gameObject);
