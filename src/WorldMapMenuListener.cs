@@ -128,10 +128,10 @@ public class WorldMapMenuListener : MonoBehaviour
                     GameConstants.lastCountryUnlocked = index;
                     teamLocks [index - 1].SetActive (false);
                     teamPointer.transform.parent = teamLocks [index - 1].transform.parent.transform;
-                    teamPointer.transform.localPosition = new Vector3 (teamLocks [index - 1].transform.position.x - 70, teamLocks [index - 1].transform.position.y, teamLocks [index - 1].transform.position.z);
+                    teamPointer.transform.localPosition = new Vector3 (teamLocks [index - 1].transform.localPosition.x - 70, teamLocks [index - 1].transform.localPosition.y, teamLocks [index - 1].transform.localPosition.z);
                     if (index < limit) {
                         watchVideoButtonSprite.transform.parent = teamLocks [index].transform.parent.transform;
-                        watchVideoButtonSprite.transform.localPosition = new Vector3 (teamLocks [index].transform.position.x, teamLocks [index].transform.position.y, teamLocks [index].transform.position.z);
+                        watchVideoButtonSprite.transform.localPosition = new Vector3 (teamLocks [index].transform.localPosition.x, teamLocks [index].transform.localPosition.y, teamLocks [index].transform.localPosition.z);
                     } else {
                         watchVideoButtonSprite.SetActive (false);
                     }
@@ -257,10 +257,10 @@ public class WorldMapMenuListener : MonoBehaviour
                     GameConstants.lastCountryUnlocked = index;
                     teamLocks [index - 1].SetActive (false);
                     teamPointer.transform.parent = teamLocks [index - 1].transform.parent.transform;
-                    teamPointer.transform.localPosition = new Vector3 (teamLocks [index - 1].transform.position.x - 70, teamLocks [index - 1].transform.position.y, teamLocks [index - 1].transform.position.z);
+                    teamPointer.transform.localPosition = new Vector3 (teamLocks [index - 1].transform.localPosition.x - 70, teamLocks [index - 1].transform.localPosition.y, teamLocks [index - 1].transform.localPosition.z);
                     if (index < limit) {
                         watchVideoButtonSprite.transform.parent = teamLocks [index].transform.parent.transform;
-                        watchVideoButtonSprite.transform.localPosition = new Vector3 (teamLocks [index].transform.position.x, teamLocks [index].transform.position.y, teamLocks [index].transform.position.z);
+                        watchVideoButtonSprite.transform.localPosition = new Vector3 (teamLocks [index].transform.localPosition.x, teamLocks [index].transform.localPosition.y, teamLocks [index].transform.localPosition.z);
                     } else {
                         watchVideoButtonSprite.SetActive (false);
                     }

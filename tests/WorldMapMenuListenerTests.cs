@@ -37,6 +37,9 @@ public class WorldMapMenuListenerTests : MenuTest {
 		GameConstants.unlockItem("Africa_1");
 		GameConstants.unlockItem("Africa_2");
 		WorldMapMenuListener menu = open<WorldMapMenuListener>();
+		menu.teamLocks[1].transform.parent.localPosition = new Vector3(200, -100, 0);
+		menu.teamLocks[1].transform.localPosition = new Vector3(10, 5, 0);
+		menu.teamLocks[2].transform.parent.localPosition = new Vector3(300, -100, 0);
 		
 		click(select + " Africa");
 		
@@ -49,6 +52,8 @@ public class WorldMapMenuListenerTests : MenuTest {
 		Assert.Equal(2, GameConstants.lastCountryUnlocked);
 		Assert.Equal(menu.teamLocks[1].transform.parent, menu.teamPointer.transform.parent);
 		Assert.Equal(menu.teamLocks[2].transform.parent, menu.watchVideoButtonSprite.transform.parent);
+		Assert.Equal(new Vector3(-60, 5, 0), menu.teamPointer.transform.localPosition);
+		Assert.Equal(new Vector3(0, 0, 0), menu.watchVideoButtonSprite.transform.localPosition);
 		Assert.True(menu.watchVideoButtonSprite.activeSelf);
 	}
 	
