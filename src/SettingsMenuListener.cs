@@ -132,11 +132,13 @@ public class SettingsMenuListener : MonoBehaviour {
 			if(gameObject.GetComponent<UISprite>().spriteName == "Btn_ON")
 			{
 				gameObject.GetComponent<UISprite>().spriteName = "Btn_OFF";
+				gameObject.GetComponent<UIButton>().normalSprite = "Btn_OFF";
 				ControllerScript.toggleSoundOnOff(false);
 			}
 			else
 			{
 				gameObject.GetComponent<UISprite>().spriteName = "Btn_ON";
+				gameObject.GetComponent<UIButton>().normalSprite = "Btn_ON";
 				ControllerScript.toggleSoundOnOff(true);
 			}
 		}

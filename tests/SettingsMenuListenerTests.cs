@@ -81,6 +81,7 @@ public class SettingsMenuListenerTests : MenuTest {
 		click("OnClick", "OnClick");
 		
 		Assert.Equal("Btn_OFF", sprite(button.gameObject));
+		Assert.Equal("Btn_OFF", button.GetComponent<UIButton>().normalSprite);
 		Assert.False(ControllerScript.isSoundOn());
 	}
 	
