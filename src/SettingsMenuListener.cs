@@ -104,14 +104,14 @@ public class SettingsMenuListener : MonoBehaviour {
 	
 	public void closeButtonClicked()
 	{
-		// The language index is saved only on close. Leaving through team selection does not save
-		// it.
+		// The language index is saved on either way out: close or team selection.
 		GameConstants.saveMyLanguage(inc);
 		Destroy(transform.root.gameObject);
 	}
 	
 	public void teamSelectionButtonClicked()
 	{
+		GameConstants.saveMyLanguage(inc);
 		Instantiate(Resources.Load("Menus/RegionTeamSelectionMenu"));
 		Destroy(transform.root.gameObject);
 	}
