@@ -79,7 +79,7 @@ public class PlayerConfigurationManager : MonoBehaviour {
 	{
 		//set state base on which config state you are in as b4
 		
-		if((int)CoreGame.configState == (int)CoreGame.player_config.C3_4_3)
+		if(CoreGame.configState == CoreGame.player_config.C3_4_3)
 		{
 			// Up cycles 3-4-3 to 4-1-5 to 4-3-3, then back to 3-4-3. downButton walks the same
 			// ring in reverse, so the two must stay mirrored.
@@ -103,7 +103,7 @@ public class PlayerConfigurationManager : MonoBehaviour {
 	{
 		//set state base on which config state you are in as b4 for down button handler
 		
-		if((int)CoreGame.configState == (int)CoreGame.player_config.C3_4_3)
+		if(CoreGame.configState == CoreGame.player_config.C3_4_3)
 		{
 			CoreGame.configState = CoreGame.player_config.C4_3_3;
 		}
