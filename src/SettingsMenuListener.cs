@@ -13,38 +13,38 @@ public class SettingsMenuListener : MonoBehaviour {
 	
 	public UISprite flag;
 	
-	private int inc;
+	private int languageIndex;
 	
 	/// <summary>
-	/// inc indexes GameConstants.lang and wraps at both ends: with three languages, up from 2 goes
+	/// languageIndex wraps at both ends of GameConstants.lang: with three languages, up from 2 goes
 	/// to 0 and down from 0 goes to 2.
 	/// </summary>
 	public void langUp()
 	{
-		if(inc < GameConstants.lang.Length - 1)
+		if(languageIndex < GameConstants.lang.Length - 1)
 		{
-			inc ++;
+			languageIndex ++;
 			
-			Localization.language = GameConstants.lang[inc];
+			Localization.language = GameConstants.lang[languageIndex];
 		}
 		else
 		{
-			inc = 0;
-			Localization.language = GameConstants.lang[inc];
+			languageIndex = 0;
+			Localization.language = GameConstants.lang[languageIndex];
 		}
 	}
 	
 	public void langDown()
 	{
-		if(inc > 0)
+		if(languageIndex > 0)
 		{
-			inc--;
-			Localization.language = GameConstants.lang[inc];
+			languageIndex--;
+			Localization.language = GameConstants.lang[languageIndex];
 		}
 		else
 		{
-			inc = GameConstants.lang.Length - 1;
-			Localization.language = GameConstants.lang[inc];
+			languageIndex = GameConstants.lang.Length - 1;
+			Localization.language = GameConstants.lang[languageIndex];
 		}
 	}
 	
@@ -57,7 +57,7 @@ public class SettingsMenuListener : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// The saved index is restored here, but the language itself is not reapplied.
-		inc = GameConstants.loadMyLanguage();
+		languageIndex = GameConstants.loadMyLanguage();
 		
 		if(ControllerScript.isSoundOn())
 		{
@@ -105,13 +105,13 @@ public class SettingsMenuListener : MonoBehaviour {
 	public void closeButtonClicked()
 	{
 		// The language index is saved on either way out: close or team selection.
-		GameConstants.saveMyLanguage(inc);
+		GameConstants.saveMyLanguage(languageIndex);
 		Destroy(transform.root.gameObject);
 	}
 	
 	public void teamSelectionButtonClicked()
 	{
-		GameConstants.saveMyLanguage(inc);
+		GameConstants.saveMyLanguage(languageIndex);
 		Instantiate(Resources.Load("Menus/RegionTeamSelectionMenu"));
 		Destroy(transform.root.gameObject);
 	}
