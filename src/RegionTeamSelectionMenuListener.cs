@@ -144,9 +144,7 @@ public class RegionTeamSelectionMenuListener : MonoBehaviour {
 		current.SetActive(false);
 		currentContinentIndicator.SetActive(true);
 		
-		string contName = continent.name;
-		
-		GameConstants.selectedContinent = contName;
+		GameConstants.selectedContinent = continent.name;
 		
 		countryList.SetActive(true);
 		// The indicator is centred on the continent. For America only, it is then moved to the

@@ -197,9 +197,8 @@ public class WorldMapMenuListener : MonoBehaviour
         }
     }
 
-    public void SelectContinentAgain (string continent){
+    public void SelectContinentAgain (string continentName){
         watchVideoButtonSprite.SetActive (true);
-        string continentName = continent;
 
         if (GameConstants.isItemUnlocked (continentName)) {
             continentParent.SetActive (false);
